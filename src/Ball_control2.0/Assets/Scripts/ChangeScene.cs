@@ -3,6 +3,8 @@ using UnityEngine.SceneManagement;
 
 public partial class ChangeScene : MonoBehaviour
 {
+    public GameObject ball;
+    public string LevelToLoad;
     void OnCollisionEnter(Collision collision)
     {
         if (collision.gameObject == ball)

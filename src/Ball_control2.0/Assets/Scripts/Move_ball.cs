@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class Move_ball : MonoBehaviour
 {
+    public Transform cam;
+    Rigidbody rb;
+    float forces_;
+    float up_forces_;
+    bool db_jump;
     float forces_contact = 500f;
     float forces_ncontact = 30f;
     float up_forces_contact = 2000f;

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class Random_move : MonoBehaviour
 {
+    float prev_time;
+    Vector3 dir_vec;
     float vel = 8f;
     // Start is called before the first frame update
     void Start()
