@@ -8,12 +8,7 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-        public Vector3(float x, float y, float z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
+        public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 up => new Vector3(0f, 1f, 0f);
         public Vector3 normalized => this / Mathf.Sqrt(x * x + y * y + z * z);
@@ -22,7 +17,7 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator *(float d, Vector3 a) => a * d;
         public static Vector3 operator /(Vector3 a, float d) => a * (1f / d);
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
+        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     public static class Mathf
@@ -32,11 +27,9 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min);
     }
 
-    // The host advances the time.
     public static class Time
     {
         public static float time, deltaTime;
@@ -46,12 +39,12 @@ namespace UnityEngine
 
     public static class Input
     {
-        static HashSet<KeyCode> held = new HashSet<KeyCode>(), before = held;
+        static HashSet<KeyCode> held = new(), before = held;
         // The host sets the keys held this frame.
         public static void SetKeys(IEnumerable<KeyCode> keys)
         {
             before = held;
-            held = new HashSet<KeyCode>(keys);
+            held = new(keys);
         }
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
@@ -59,16 +52,15 @@ namespace UnityEngine
 
     public class GameObject
     {
-        public Transform transform = new Transform();
-        readonly List<Component> components = new List<Component>();
+        public Transform transform = new();
+        internal List<Component> components = new();
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T { gameObject = this };
             components.Add(component);
             return component;
         }
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        // Calls the method of that name on each component, with the value if the method takes one.
+        // Calls each component's method of that name, with the value if it takes one.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components)
@@ -83,7 +75,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public T GetComponent<T>() => gameObject.components.OfType<T>().FirstOrDefault();
     }
 
     public class MonoBehaviour : Component { }
@@ -91,19 +83,13 @@ namespace UnityEngine
     public class Transform
     {
         public Vector3 position, forward;
-        public void LookAt(Transform target)
-        {
-            forward = (target.position - position).normalized;
-        }
+        public void LookAt(Transform target) => forward = (target.position - position).normalized;
     }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public void AddForce(Vector3 force)
-        {
-            velocity = velocity + force * Time.deltaTime;
-        }
+        public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
     }
 
     public class Collision
@@ -116,11 +102,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        // The name of the scene last asked for, for the host.
         public static string loaded;
-        public static void LoadScene(string sceneName)
-        {
-            loaded = sceneName;
-        }
+        public static void LoadScene(string sceneName) => loaded = sceneName;
     }
 }

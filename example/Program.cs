@@ -1,0 +1,15 @@
+using System;
+using UnityEngine.SceneManagement;
+
+// Plays the level, a frame a line of standard input.
+Level level = new();
+string line;
+for (int frame = 1; SceneManager.loaded == null && (line = Console.ReadLine()) != null; frame++)
+{
+    level.Frame(line);
+    Console.WriteLine($"{frame}: ball {level.ball.transform.position} camera {level.camera.transform.position} goal {level.goal.transform.position}");
+}
+if (SceneManager.loaded != null)
+{
+    Console.WriteLine("Loaded " + SceneManager.loaded);
+}
