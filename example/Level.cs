@@ -24,6 +24,7 @@ public class Level
         change.ball = ball;
         change.LevelToLoad = "Level2";
         Send("Start");
+        ball.SendMessage("OnCollisionEnter"); // resting on the field
     }
 
     void Send(string methodName)
@@ -35,10 +36,10 @@ public class Level
     }
 
     // One frame with the keys named in the line held.
-    public void Frame(string keys)
+    public void Frame(string keys, float dt = .02f)
     {
         Input.SetKeys(keys.Split(' ').Where(k => Enum.IsDefined(typeof(KeyCode), k)).Select(Enum.Parse<KeyCode>));
-        Time.deltaTime = .02f;
+        Time.deltaTime = dt;
         Time.time += Time.deltaTime;
         Send("Update");
         Vector3 p = ball.transform.position;

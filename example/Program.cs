@@ -1,7 +1,6 @@
 using System;
 using UnityEngine.SceneManagement;
 
-// Plays the level, a frame a line of standard input.
 Level level = new();
 string line;
 for (int frame = 1; SceneManager.loaded == null && (line = Console.ReadLine()) != null; frame++)

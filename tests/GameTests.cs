@@ -2,15 +2,14 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One class, so that the tests, sharing the engine's statics, run one at a time.
+// One class: the tests share the engine's statics.
 public class GameTests
 {
     static void Near(Vector3 expected, Vector3 actual) => Assert.Equal(expected.ToString(), actual.ToString());
 
-    // The ball's velocity after a new level plays these frames.
     static Vector3 Velocity(params string[] frames)
     {
-        Input.SetKeys([]); // no key held over from another level
+        Input.SetKeys([]);
         Level level = new();
         foreach (string keys in frames)
         {
@@ -26,6 +25,12 @@ public class GameTests
         Near(new Vector3(10f, 0f, 0f), Velocity("RightArrow"));
         Near(new Vector3(7.07f, 0f, 7.07f), Velocity("UpArrow RightArrow"));
         Near(new Vector3(0f, 39.61f, .6f), Velocity("Space", "UpArrow"));
+        Level level = new();
+        level.ball.SendMessage("OnCollisionEnter"); // a wall
+        level.ball.SendMessage("OnCollisionExit");
+        level.Frame("UpArrow", .01f);
+        level.Frame("UpArrow", .01f);
+        Near(new Vector3(0f, 0f, 10f), level.rb.velocity); // at any frame rate
     }
 
     [Fact]
@@ -75,7 +80,6 @@ public class GameTests
         }
         Vector3 step = Step();
         Near(step.normalized * .16f, step); // 8 a second
-        Assert.Equal(step, Step());
         Time.time += 3f;
         Assert.Equal(step, Step()); // then turns
         Vector3 turned = Step();

@@ -32,7 +32,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time, deltaTime;
+        public static float time, deltaTime, fixedDeltaTime = .02f;
     }
 
     public enum KeyCode { Space, UpArrow, DownArrow, RightArrow, LeftArrow }
@@ -40,7 +40,6 @@ namespace UnityEngine
     public static class Input
     {
         static HashSet<KeyCode> held = new(), before = held;
-        // The host sets the keys held this frame.
         public static void SetKeys(IEnumerable<KeyCode> keys)
         {
             before = held;
@@ -60,7 +59,6 @@ namespace UnityEngine
             components.Add(component);
             return component;
         }
-        // Calls each component's method of that name, with the value if it takes one.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components)
@@ -89,7 +87,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
+        public void AddForce(Vector3 force) => velocity = velocity + force * Time.fixedDeltaTime;
     }
 
     public class Collision

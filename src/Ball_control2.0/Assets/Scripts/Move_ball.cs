@@ -7,6 +7,7 @@ public partial class Move_ball : MonoBehaviour
     float forces_;
     float up_forces_;
     bool db_jump;
+    int contacts;
     float forces_contact = 500f;
     float forces_ncontact = 30f;
     float up_forces_contact = 2000f;
@@ -20,14 +21,18 @@ public partial class Move_ball : MonoBehaviour
     }
     void OnCollisionEnter()
     {
+        contacts++;
         forces_ = forces_contact;
         up_forces_ = up_forces_contact;
         db_jump = true;
     }
     void OnCollisionExit()
     {
-        forces_ = forces_ncontact;
-        up_forces_ = 0f;
+        if (--contacts == 0)
+        {
+            forces_ = forces_ncontact;
+            up_forces_ = 0f;
+        }
     }
     // Update is called once per frame
     void Update()
@@ -44,6 +49,7 @@ public partial class Move_ball : MonoBehaviour
         Vector3 vec_l = new Vector3(-vec11,0f,-vec12);
         Vector3 vec_f = new Vector3(vec12,0f,-vec11);
         Vector3 vec_b = new Vector3(-vec12,0f,vec11);
+        float force = forces_ * Time.deltaTime / Time.fixedDeltaTime;
 
         if (Input.GetKeyDown(KeyCode.Space))
         {
@@ -60,37 +66,37 @@ public partial class Move_ball : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(forces_ * (vec_r + vec_f)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_r + vec_f)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(forces_ * (vec_r + vec_b)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_r + vec_b)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(forces_ * (vec_l + vec_b)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_l + vec_b)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(forces_ * (vec_l + vec_f)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_l + vec_f)/Mathf.Sqrt(2f));
         }
         else
         {
             if (Input.GetKey(KeyCode.UpArrow))
             {
-                rb.AddForce(forces_ * vec_r);
+                rb.AddForce(force * vec_r);
             }
             if (Input.GetKey(KeyCode.DownArrow))
             {
-                rb.AddForce(forces_ * vec_l);
+                rb.AddForce(force * vec_l);
             }
             if (Input.GetKey(KeyCode.RightArrow))
             {
-                rb.AddForce(forces_ * vec_f);
+                rb.AddForce(force * vec_f);
             }
             if (Input.GetKey(KeyCode.LeftArrow))
             {
-                rb.AddForce(forces_ * vec_b);
+                rb.AddForce(force * vec_b);
             }
         }
          if (y1 < -100f)
