@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class ChangeScene : MonoBehaviour
+public class ChangeScene : MonoBehaviour
 {
     public GameObject ball;
     public string LevelToLoad;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Move_ball : MonoBehaviour
+public class Move_ball : MonoBehaviour
 {
     public Transform cam;
     Rigidbody rb;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Random_move : MonoBehaviour
+public class Random_move : MonoBehaviour
 {
     float prev_time;
     Vector3 dir_vec;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class follow_camera : MonoBehaviour
+public class follow_camera : MonoBehaviour
 {
     public Transform ball;
     public GameObject target;
