@@ -45,10 +45,10 @@ public class Move_ball : MonoBehaviour
         float dist = Mathf.Sqrt((x1-x2)*(x1-x2)+(z1-z2)*(z1-z2));
         float vec11 = (x1-x2)/dist;
         float vec12 = (z1-z2)/dist;
-        Vector3 vec_r = new Vector3(vec11,0f,vec12);
-        Vector3 vec_l = new Vector3(-vec11,0f,-vec12);
-        Vector3 vec_f = new Vector3(vec12,0f,-vec11);
-        Vector3 vec_b = new Vector3(-vec12,0f,vec11);
+        Vector3 vec_f = new Vector3(vec11,0f,vec12);
+        Vector3 vec_b = new Vector3(-vec11,0f,-vec12);
+        Vector3 vec_r = new Vector3(vec12,0f,-vec11);
+        Vector3 vec_l = new Vector3(-vec12,0f,vec11);
         float force = forces_ * Time.deltaTime / Time.fixedDeltaTime;
 
         if (Input.GetKeyDown(KeyCode.Space))
@@ -66,37 +66,37 @@ public class Move_ball : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(force * (vec_r + vec_f)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_f + vec_r)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.UpArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(force * (vec_r + vec_b)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_f + vec_l)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddForce(force * (vec_l + vec_b)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_b + vec_l)/Mathf.Sqrt(2f));
         }
         else if (Input.GetKey(KeyCode.DownArrow) & Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddForce(force * (vec_l + vec_f)/Mathf.Sqrt(2f));
+            rb.AddForce(force * (vec_b + vec_r)/Mathf.Sqrt(2f));
         }
         else
         {
             if (Input.GetKey(KeyCode.UpArrow))
             {
-                rb.AddForce(force * vec_r);
+                rb.AddForce(force * vec_f);
             }
             if (Input.GetKey(KeyCode.DownArrow))
             {
-                rb.AddForce(force * vec_l);
+                rb.AddForce(force * vec_b);
             }
             if (Input.GetKey(KeyCode.RightArrow))
             {
-                rb.AddForce(force * vec_f);
+                rb.AddForce(force * vec_r);
             }
             if (Input.GetKey(KeyCode.LeftArrow))
             {
-                rb.AddForce(force * vec_b);
+                rb.AddForce(force * vec_l);
             }
         }
          if (y1 < -100f)
