@@ -16,7 +16,7 @@ public class Move_ball : MonoBehaviour
     {
         rb = GetComponent<Rigidbody>();
         forces_ = forces_contact;
-        up_forces_ = 2000f;
+        up_forces_ = up_forces_contact;
         db_jump = true;
     }
     void OnCollisionEnter()
