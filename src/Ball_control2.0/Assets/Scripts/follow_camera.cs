@@ -19,7 +19,6 @@ public class follow_camera : MonoBehaviour
         float y1 = ball.position.y;
         float z1 = ball.position.z;
         float x2 = transform.position.x;
-        float y2 = transform.position.y;
         float z2 = transform.position.z;
         float dist = Mathf.Sqrt((x1-x2)*(x1-x2)+(z1-z2)*(z1-z2));
         float x3 = (x2-x1);
